@@ -1,0 +1,32 @@
+namespace QuickScanUtility.XMLReport
+{
+    using System.Xml;
+
+    /// <summary>
+    /// Writes the Before section in the same shape as Reclaimed: the name in a LocalisableString
+    /// child, and the size written unchanged.
+    /// </summary>
+    public class Before
+    {
+        public string Name;
+        public string Size;
+
+        public Before(string Name, string Size)
+        {
+            this.Name = Name;
+            this.Size = Size;
+        }
+
+        public void ToXML(XmlWriter writer)
+        {
+            writer.WriteStartElement("Before");
+
+            writer.WriteStartElement("BeforeName");
+                writer.WriteElementString("LocalisableString", Name);
+            writer.WriteEndElement();
+
+            writer.WriteElementString("BeforeSize", Size);
+            writer.WriteEndElement();
+        }
+    }
+}
