@@ -3,6 +3,7 @@ namespace FileServerFrontEnd
     using System;
 
     using DevExpress.XtraEditors;
+    using SharedCS;
 
     /// <summary>
     /// Base form for the tool's dialogs; takes its window icon from the resource accessor passed
@@ -10,7 +11,7 @@ namespace FileServerFrontEnd
     /// </summary>
     public class NXForm : XtraForm
     {
-        private IResourceAccessor _resourceAccessor;
+        protected IResourceAccessor _resourceAccessor;
 
         /// <summary>
         /// Kept only so the designer can construct the form; the error flag stops any code from

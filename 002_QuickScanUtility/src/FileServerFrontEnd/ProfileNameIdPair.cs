@@ -1,5 +1,5 @@
 using System;
-using Q.Shared.ProfileDataAccessLayer;
+using SharedCS.Settings;
 
 namespace FileServerFrontEnd
 {

@@ -1,6 +1,7 @@
 using LogicNP.FolderViewControl;
 using System;
 using System.Windows.Forms;
+using FileServerFrontEnd;
 using SharedCS;
 using SharedCS.Locations.View;
 using SharedCS.Settings;

@@ -1,4 +1,5 @@
-using QuickScanUtility.Report;
+using FileServerFrontEnd.Presenter;
+using QuickScanUtility.Model;
 using ReportViewer;
 using SharedCS;
 using SharedCS.Report.MVPs.Model;
@@ -26,7 +27,7 @@ namespace QuickScanUtility
         public CompletedReportMVP(PersistedReports persistedReports, IManageReports reportsView, StateModel stateModel, IApplicationState applicationState, IResourceAccessor resourceAccessor)
         {
             // stateModel fills two separate parameters of the presenter.
-            _reportCompletePresenter = new ReportCompleteMessage(persistedReports, stateModel, stateModel, applicationState, resourceAccessor, new ReportViewer.ViewReport());
+            _reportCompletePresenter = new ReportCompleteMessage(persistedReports, stateModel, stateModel, applicationState, resourceAccessor);
             stateModel.ShowQSReportCompleteMessage += _reportCompletePresenter.OnShowReportCompleteMessageBoxIfNecessary;
         }
     }

@@ -1,4 +1,5 @@
 using DevExpress.XtraEditors;
+using FileServerFrontEnd;
 using SharedCS;
 
 namespace QuickScanUtility

@@ -10,11 +10,11 @@ namespace QuickScanUtility
     /// </summary>
     class LocationsMVP
     {
-        private SharedCS.Locations.Presenter.Locations _locsPres;
+        private FileServerFrontEnd.Presenter.Locations _locsPres;
 
         public LocationsMVP(QSMainDlg qsMainDlg, SharedCS.Locations.Model.LocationsModel locsModel)
         {
-            _locsPres = new SharedCS.Locations.Presenter.Locations(qsMainDlg, locsModel);
+            _locsPres = new FileServerFrontEnd.Presenter.Locations(qsMainDlg, locsModel);
             // A model change refreshes the presenter. The dialog load below reuses the same
             // handler, so the list is filled on first show as well as after edits.
             locsModel.LocationsChanged += new SharedCS.Locations.Model.LocationsModel.LocationsChangedHandler(_locsPres.OnLocationsChanged);

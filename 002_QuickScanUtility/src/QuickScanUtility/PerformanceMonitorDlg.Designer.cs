@@ -11,7 +11,7 @@ using System.IO;
 
 namespace QuickScanUtility
 {
-    public class PerformanceMonitorDlg : SharedCS.NXForm, IPerformanceMonitor
+    public class PerformanceMonitorDlg : FileServerFrontEnd.NXForm, IPerformanceMonitor
     {
         Series _series1;
 

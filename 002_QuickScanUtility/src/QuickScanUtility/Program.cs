@@ -1,5 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
+using QuickScanUtility.Model;
 using QuickScanUtility.Presenter;
 using QuickScanUtility.Properties;
 using SharedCS;
@@ -41,6 +42,7 @@ namespace QuickScanUtility
         static PersistedReports persistedReports;
         static CompletedReportMVP completedReportMVP;
         static PauseOrFinishScanMVP pauseOrFinishScanMVP;
+        static PerformanceMonitorMVP performanceMonitorMVP;
 
         static SharedCS.Report.Dialog.QuickScanReportsDlg qsReportsDlg;
 
@@ -92,12 +94,11 @@ namespace QuickScanUtility
             qsMainDlg.ShowLicence += new DlgEventHandler(licenceDialogMVP.OnShowLicence);
 
             stopwatchMVP = new StopwatchMVP(qsMainDlg);
-            stateModel.ScanStartNotifier += new StateModel.StateNotifier(stopwatchMVP.OnStart);
-            stateModel.ScanPauseNotifier += new StateModel.StateNotifier(stopwatchMVP.OnPause);
-            stateModel.ScanContinueNotifier += new StateModel.StateNotifier(stopwatchMVP.OnContinue);
+            stopwatchMVP.SetUpEventsWithStateModel(stateModel);
 
             mainFormInForeground = new MainFormInForeground(qsMainDlg);
             completedReportMVP = new CompletedReportMVP(persistedReports, qsReportsDlg, stateModel, mainFormInForeground, resourceAccessor);
+            performanceMonitorMVP = new PerformanceMonitorMVP(qsMainDlg, stateModel);
             pauseOrFinishScanMVP = new PauseOrFinishScanMVP(qsMainDlg, completedReportMVP.ReportCompleteMessage, stateModel, resourceAccessor);
 
             RegisterHelpAccessHandler();

@@ -4,7 +4,7 @@ using NXUtilities;
 using QuickScanUtility.View;
 using SharedCS;
 using SharedCS.Locations.View;
-using SharedCS.QuickScanNamedResources;
+using FileServerFrontEnd;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -25,7 +25,7 @@ namespace QuickScanUtility
     /// Main window of the scan tool. It only shows state and raises events; whatever subscribes to
     /// them decides what to do. A non-null _worker is the single sign that a scan is running.
     /// </summary>
-    public class QSMainDlg : NXForm, IStatusBar, IMainDlgState, ILocations, IMenuState, IParameterisedScan, SharedCS.Stopwatch.IStopwatch, IMainFormInForeground
+    public class QSMainDlg : NXForm, IStatusBar, IMainDlgState, FileServerFrontEnd.View.ILocations, IMenuState, IParameterisedScan, SharedCS.Stopwatch.IStopwatch, IMainFormInForeground
     {
         public delegate void EditRootFolderButtonClickedHandler(SharedCS.Location path);
 
@@ -244,6 +244,50 @@ namespace QuickScanUtility
 
         public void FinishLoadingLocations()
         {
+        }
+
+        /// <summary>
+        /// Root folders become root nodes, in list order, so node Ids follow the list's positions;
+        /// sub-folder rules go under the root before them.
+        /// </summary>
+        public void LoadLocationsIntoView(List<LocationDisplayable> locations)
+        {
+            PrepareToLoadLocations();
+            _listParentRootNodes = new List<TreeListNode>();
+            foreach (LocationDisplayable locDisp in locations)
+            {
+                if (SharedCS.Location.RuleType.FolderTree == locDisp.Location.FolderType)
+                {
+                    AddRootNodeLocationToView(locDisp);
+                }
+                else if (SharedCS.Location.RuleType.INCLUDE == locDisp.Location.FolderType)
+                {
+                    AddInclSubfolderRuleToView(locDisp);
+                }
+                else
+                {
+                    AddExclSubfolderRuleToView(locDisp);
+                }
+            }
+            FinishLoadingLocations();
+        }
+
+        /// <summary>
+        /// Selects the node of the given path, or nothing for an empty path, and reports the
+        /// selection as the list's own selection changes are reported.
+        /// </summary>
+        public void SetSelectedLocation(string path)
+        {
+            this.treeListFolders.Selection.Clear();
+            foreach (TreeListNode node in _listParentRootNodes)
+            {
+                LocationDisplayable locDisp = node.Tag as LocationDisplayable;
+                if (path != string.Empty && null != locDisp && locDisp.Location.Path == path)
+                {
+                    this.treeListFolders.Selection.Set(node);
+                }
+            }
+            treeListFolders_SelectionChanged(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -514,7 +558,7 @@ namespace QuickScanUtility
         {
             var config = new CustomTaskDialogConfig
             {
-                acceptButton = CustomTaskDialog.ButtonEnum.button1,
+                acceptButton = ButtonEnum.Button1,
                 button1String = QuickScanUtility.Properties.Resources.MsgBoxButtonClose,
                 titleString = QuickScanUtility.Properties.Resources.QSUTitleString,
                 headerString = QuickScanUtility.Properties.Resources.WarningAttemptingCloseWhileScanRunningHeader,
@@ -557,8 +601,17 @@ namespace QuickScanUtility
             // Only a Japanese UI culture gets the "ja" pages. Every other culture, for example
             // de-DE, falls back to "en".
             string language = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "ja" ? "ja" : "en";
-            // On .NET Framework, Process.Start with a URL opens it in the default browser.
-            System.Diagnostics.Process.Start("https://help.example/serverhelp/" + language + "/" + topic);
+            string url = "https://help.example/serverhelp/" + language + "/" + topic;
+            // On .NET Framework, Process.Start with a URL opens it in the default browser. Mono on
+            // Linux does not hand a URL on to the desktop's opener, so the opener is named there.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                System.Diagnostics.Process.Start("xdg-open", url);
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(url);
+            }
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using QuickScanUtility.Model;
 using SharedCS.Report.Dialog;
 using SharedCS.Report.MVPs.Presenter;
 
@@ -13,7 +14,7 @@ namespace QuickScanUtility
             // Only the quick-scan viewer is registered, so the factory knows no other report type.
             reportViewerFactory.AddReportViewer(new ReportViewerQuickScan());
 
-            _reportsPres = new ManageReports(qsReportsDlg, persistedReports, reportViewerFactory, new ReportViewer.ViewReport());
+            _reportsPres = new ManageReports(qsReportsDlg, persistedReports, reportViewerFactory);
 
             qsMainDlg.QuickScanReportsClicked += _reportsPres.OnShowEvaluationReportsView;
             qsReportsDlg.OpenSelectedReport += _reportsPres.OnOpenSelectedReport;

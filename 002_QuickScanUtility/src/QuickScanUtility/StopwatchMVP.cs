@@ -10,7 +10,7 @@ namespace QuickScanUtility
         /// Constructor for passing in the view that implements IView
         /// </summary>
         /// <param name="view"></param>
-        public StopwatchMVP(QuickScanUtility.View.IStopwatch view)
+        public StopwatchMVP(SharedCS.Stopwatch.IStopwatch view)
         {
             _view = view;
             _model = new StopwatchModel();
@@ -28,7 +28,7 @@ namespace QuickScanUtility
         }
 
         private StopwatchModel _model;
-        private QuickScanUtility.View.IStopwatch _view;
+        private SharedCS.Stopwatch.IStopwatch _view;
         private QuickScanUtility.Presenter.Stopwatch _presenter;
     }
 }

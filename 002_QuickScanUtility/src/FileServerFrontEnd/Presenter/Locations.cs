@@ -7,6 +7,8 @@ namespace FileServerFrontEnd.Presenter
 
     using FileServerFrontEnd.Model;
     using FileServerFrontEnd.View;
+    using SharedCS;
+    using SharedCS.Locations;
 
     /// <summary>
     /// Presenter that turns the model's cached locations into view rows and reports selection state
@@ -15,7 +17,7 @@ namespace FileServerFrontEnd.Presenter
     internal class Locations
     {
         private readonly FileServerFrontEnd.View.ILocations _iLocView;
-        private readonly FileServerFrontEnd.Model.ILocations _iLocModel;
+        private readonly SharedCS.Locations.Model.ILocations _iLocModel;
         private readonly LocationsStateNotificationDelegate _notificationDelegate;
 
         public List<Location> LocationsList
@@ -23,7 +25,7 @@ namespace FileServerFrontEnd.Presenter
             get { return _iLocModel.CachedLocations; }
         }
 
-        public Locations( FileServerFrontEnd.View.ILocations iLocView, FileServerFrontEnd.Model.ILocations iLocModel )
+        public Locations( FileServerFrontEnd.View.ILocations iLocView, SharedCS.Locations.Model.ILocations iLocModel )
         {
             _iLocView = iLocView;
             _iLocModel = iLocModel;
@@ -130,7 +132,7 @@ namespace FileServerFrontEnd.Presenter
 
                 // Only a root-path location that has at least one subfolder sets the subfolder
                 // flag.
-                if( ( LocationType.RootPath == curLoc.FolderType ) &&
+                if( ( Location.RuleType.FolderTree == curLoc.FolderType ) &&
                     ( true == _iLocModel.PathHasAtLeastOneSubfolder( curLoc.Path ) ) )
                 {
                     _notificationDelegate.NotifyThatASinglePathIsSelectedWhichIsRootPathWithSubfolders( true );

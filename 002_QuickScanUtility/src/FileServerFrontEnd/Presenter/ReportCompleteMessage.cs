@@ -4,6 +4,8 @@ using System.IO;
 namespace FileServerFrontEnd.Presenter
 {
     using FileServerFrontEnd.Model;
+    using SharedCS;
+    using SharedCS.Report.MVPs.Model;
 
     /// <summary>
     /// Decides whether to show the scan-finished dialog or to flash the taskbar, and opens the
@@ -67,7 +69,7 @@ namespace FileServerFrontEnd.Presenter
 
         public bool IsEvaluationReportAvailable()
         {
-            return ( 0 < _reportsModel.GetDetailedScanReportsList().Count );
+            return ( 0 < _reportsModel.GetReportsList().Count );
         }
 
         /// <summary>
@@ -79,8 +81,8 @@ namespace FileServerFrontEnd.Presenter
             if( true == IsEvaluationReportAvailable() )
             {
                 string report =
-                    _reportsModel.GetDetailedScanReportXML(
-                        _reportsModel.GetDetailedScanReportsList()[0] );
+                    _reportsModel.GetReportXML(
+                        _reportsModel.GetReportsList()[0] );
 
                 // Get report version from original report:
                 ReportViewer.DetailedScanReportVersion repVers =
@@ -138,7 +140,7 @@ namespace FileServerFrontEnd.Presenter
                 // foreground, the state allows a report, and at least one report exists.
                 if( ( DetailedScanCompleteStatus.SCAN_COMPLETE == _scanFinaliser.DetailedScanCompleteFlag() )
                         && ( true == _applicationState.MainFormIsInForeground() )
-                        && ( true == _applicationState.StateOKToDisplayReport() ) 
+                        && ( true == _applicationState.StateOKToDisplayEvaluationReport() ) 
                         && ( true == IsEvaluationReportAvailable() ) )
                 {
                     // Stops the flash that was started while the form was in the background,

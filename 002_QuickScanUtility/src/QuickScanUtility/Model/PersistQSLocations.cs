@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using FileServerFrontEnd;
 using Newtonsoft.Json;
-using NXLogging;
 using QuickScanUtility.Properties;
 using SharedCS;
 

@@ -5,12 +5,11 @@ using System.IO;
 using System.Reflection;
 using System.Xml;
 using FileServerFrontEnd;
-using NXLogging;
 using QuickScanUtility.Properties;
 using SharedCS;
 using SharedCS.Counters;
 using SharedCS.Report.MVPs.Model;
-using SharedCS.Report.XML;
+using QuickScanUtility.XMLReport;
 
 namespace QuickScanUtility.Model
 {
@@ -27,12 +26,12 @@ namespace QuickScanUtility.Model
 
         #region IDetailedScanReports implementation
 
-        public ReportType ReportType
+        public ReportViewer.ReportType ReportType
         {
             get
             {
                 // Always Quick, whatever the report contents.
-                return ReportType.Quick;
+                return ReportViewer.ReportType.QuickScan;
             }
         }
 

@@ -1,0 +1,10 @@
+namespace FileServerFrontEnd
+{
+    /// <summary>
+    /// A named profile.
+    /// </summary>
+    public interface IBaseProfile
+    {
+        ProfileNameIdPair NameAndId { get; }
+    }
+}

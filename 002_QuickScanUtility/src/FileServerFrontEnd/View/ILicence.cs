@@ -1,0 +1,10 @@
+namespace FileServerFrontEnd.View
+{
+    /// <summary>
+    /// Shows licence text given as RTF.
+    /// </summary>
+    public interface ILicence
+    {
+        void ShowLicenceView(string licenceText);
+    }
+}
