@@ -115,8 +115,9 @@ namespace SharedCS.Locations.Model
             {
                 return 0 < Directory.GetDirectories(path).Length;
             }
-            catch (UnauthorizedAccessException)
+            catch (Exception ex) when (ex is UnauthorizedAccessException || ex is IOException)
             {
+                // A folder that can't be read, or no longer exists.
                 return false;
             }
         }
