@@ -113,7 +113,8 @@ namespace DevExpress.XtraBars
 
         internal virtual void UpdateView(ToolStripItem view)
         {
-            view.Text = _caption;
+            // A bar shows its items on one line.
+            view.Text = (_caption == null) ? null : string.Join(" ", _caption.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
         }
     }
 
