@@ -80,6 +80,25 @@ namespace QuickScanUtility.Tests
             Control<Button>(parent, buttonName).PerformClick();
         }
 
+        public static void ClickText(Control parent, string text)
+        {
+            parent.Controls.OfType<Button>().Single(b => b.Text == text).PerformClick();
+        }
+
+        /// <summary>
+        /// Runs the message loop until done() holds, for at most the given seconds.
+        /// </summary>
+        public static void PumpUntil(Func<bool> done, int seconds = 30)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done(), "timed out");
+        }
+
         public static string NewFolder(params string[] files)
         {
             string folder = Path.Combine(Path.GetTempPath(), "qsu-test-" + Guid.NewGuid().ToString("N"));
@@ -95,35 +114,70 @@ namespace QuickScanUtility.Tests
     }
 
     /// <summary>
-    /// The program joined as Program joins it, over saved files that the test sets up; the files
-    /// that were there before are put back when it is disposed.
+    /// Sets the program's saved files (locations list, reports) aside for a test and puts them
+    /// back when disposed.
     /// </summary>
-    internal sealed class JoinedProgram : IDisposable
+    internal class SavedFilesSetAside : IDisposable
     {
-        private readonly string _configFolder;
         private readonly string _backup;
 
-        public JoinedProgram(string locationsFileText = null)
+        public SavedFilesSetAside(string locationsFileText = null)
         {
             var persist = new Model.PersistQSLocations(new ResourceAccessor(), true);
             // The program writes its paths with backslashes (MONO_IOMAP maps them).
             string locationsFile = ((string)TestSupport.Call(persist, "GetIncludeLocsPath")).Replace('\\', '/');
-            _configFolder = Path.GetDirectoryName(locationsFile);
-            _backup = _configFolder + ".test-backup";
-            if (Directory.Exists(_configFolder) && !Directory.Exists(_backup))
+            ConfigFolder = Path.GetDirectoryName(locationsFile);
+            _backup = ConfigFolder + ".test-backup";
+            if (Directory.Exists(ConfigFolder) && !Directory.Exists(_backup))
             {
-                Directory.Move(_configFolder, _backup);
+                Directory.Move(ConfigFolder, _backup);
             }
-            if (Directory.Exists(_configFolder))
+            if (Directory.Exists(ConfigFolder))
             {
-                Directory.Delete(_configFolder, true);
+                Directory.Delete(ConfigFolder, true);
             }
-            Directory.CreateDirectory(_configFolder);
+            Directory.CreateDirectory(ReportsFolder);
             if (null != locationsFileText)
             {
-                File.WriteAllText(locationsFile, locationsFileText, System.Text.Encoding.Unicode);
+                File.WriteAllText(LocationsFile, locationsFileText, System.Text.Encoding.Unicode);
             }
+        }
 
+        public string ConfigFolder { get; private set; }
+
+        public string LocationsFile
+        {
+            get { return Path.Combine(ConfigFolder, "include_locations_cfg.txt"); }
+        }
+
+        public string ReportsFolder
+        {
+            get { return Path.Combine(ConfigFolder, "Reports"); }
+        }
+
+        public static string LocationsJson(params string[] paths)
+        {
+            return "{\"Body\":{\"Locations\":[" + string.Join(",", paths.Select(p => "{\"Path\":\"" + p + "\",\"FolderType\":2}")) + "]}}";
+        }
+
+        public virtual void Dispose()
+        {
+            Directory.Delete(ConfigFolder, true);
+            if (Directory.Exists(_backup))
+            {
+                Directory.Move(_backup, ConfigFolder);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The program joined as Program joins it, with its main window shown, over saved files the
+    /// test sets up.
+    /// </summary>
+    internal sealed class JoinedProgram : SavedFilesSetAside
+    {
+        public JoinedProgram(string locationsFileText = null) : base(locationsFileText)
+        {
             TestSupport.Call(typeof(Program), "InitializePrerequisites");
             TestSupport.Call(typeof(Program), "InitializeMVPComponents");
             MainDlg = TestSupport.Field<QSMainDlg>(typeof(Program), "qsMainDlg");
@@ -132,16 +186,6 @@ namespace QuickScanUtility.Tests
         }
 
         public QSMainDlg MainDlg { get; private set; }
-
-        public string LocationsFile
-        {
-            get { return Path.Combine(_configFolder, "include_locations_cfg.txt"); }
-        }
-
-        public string ReportsFolder
-        {
-            get { return Path.Combine(_configFolder, "Reports"); }
-        }
 
         public SharedCS.Locations.Model.LocationsModel Locations
         {
@@ -153,15 +197,11 @@ namespace QuickScanUtility.Tests
             get { return Locations.CachedLocations.Select(l => l.Path).ToList(); }
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             MainDlg.Hide();
             MainDlg.Dispose();
-            Directory.Delete(_configFolder, true);
-            if (Directory.Exists(_backup))
-            {
-                Directory.Move(_backup, _configFolder);
-            }
+            base.Dispose();
         }
     }
 }

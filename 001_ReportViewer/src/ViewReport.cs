@@ -7,7 +7,7 @@ namespace ReportViewer
 {
     /// <summary>
     /// Opens saved report Xml in the report preview: the Xml is processed by ReportXmlTools, read
-    /// into a DataSet through its inline schema and handed to the report as its data source.
+    /// into a DataSet and handed to the report as its data source.
     /// </summary>
     public static class ViewReport
     {
@@ -46,7 +46,8 @@ namespace ReportViewer
         private static void ShowReport(TextReader processedXml)
         {
             var dataSet = new DataSet();
-            dataSet.ReadXml(processedXml, XmlReadMode.ReadSchema);
+            // The report's inline schema is used where it has one; otherwise its tables are inferred.
+            dataSet.ReadXml(processedXml);
             using (var report = new XtraReport())
             {
                 report.DataSource = dataSet;
