@@ -85,27 +85,47 @@ namespace QuickScanUtility.Tests
             }
         }
 
+        private static void Chattr(string flag, string path)
+        {
+            using (var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("chattr", flag + " \"" + path + "\"") { UseShellExecute = false }))
+            {
+                process.WaitForExit();
+            }
+        }
+
         [Fact]
-        public void DeleteRemovesTheSelectedReports()
+        public void DeleteRemovesTheSelectedReportsAndReportsOneThatCantGo()
         {
             using (var program = new JoinedProgram())
             {
-                foreach (string name in new[] { "20240101120000qs.xml", "20240102120000qs.xml", "20240103120000qs.xml" })
+                string[] names = { "20240101120000qs.xml", "20240102120000qs.xml", "20240103120000qs.xml" };
+                foreach (string name in names)
                 {
                     File.WriteAllText(Path.Combine(program.ReportsFolder, name), "<DetailedScan/>");
                 }
-                TestSupport.DriveModal<QuickScanReportsDlg>(
-                    () => TestSupport.Call(program.MainDlg, "barButtonQSReports_ItemClick", null, null),
-                    dialog =>
-                    {
-                        ListBox list = dialog.Controls.OfType<ListBox>().Single();
-                        list.SetSelected(0, true);
-                        list.SetSelected(2, true);
-                        TestSupport.ClickText(dialog, "Delete");
-                        Assert.Equal(1, list.Items.Count);
-                    });
+                string locked = Path.Combine(program.ReportsFolder, names[0]);
+                Chattr("+i", locked);
+                try
+                {
+                    TestSupport.DriveModal<QuickScanReportsDlg>(
+                        () => TestSupport.Call(program.MainDlg, "barButtonQSReports_ItemClick", null, null),
+                        dialog =>
+                        {
+                            ListBox list = dialog.Controls.OfType<ListBox>().Single();
+                            list.SetSelected(0, true);
+                            list.SetSelected(2, true);
+                            TestSupport.DriveModal<ErrorDlg>(
+                                () => TestSupport.ClickText(dialog, "Delete"),
+                                error => Assert.Contains(Properties.Resources.FailedToDeleteReport, TestSupport.Control<Control>(error, "labelControlError").Text));
+                            Assert.Equal(2, list.Items.Count);
+                        });
 
-                Assert.Equal(new[] { "20240102120000qs.xml" }, Directory.GetFiles(program.ReportsFolder).Select(Path.GetFileName));
+                    Assert.Equal(new[] { names[0], names[1] }, Directory.GetFiles(program.ReportsFolder).Select(Path.GetFileName).OrderBy(n => n));
+                }
+                finally
+                {
+                    Chattr("-i", locked);
+                }
             }
         }
 
