@@ -128,11 +128,13 @@ namespace QuickScanUtility.Tests
         public void CorruptLocationsFileIsReportedDeletedAndTheListStartsEmpty()
         {
             JoinedProgram program = null;
+            string message = null;
             TestSupport.DriveModal<ErrorDlg>(
                 () => program = new JoinedProgram("{ not json"),
-                dialog => Assert.Contains(Properties.Resources.LocationsConfigFileCorrupt, TestSupport.Control<Control>(dialog, "labelControlError").Text));
+                dialog => message = TestSupport.Control<Control>(dialog, "labelControlError").Text);
             using (program)
             {
+                Assert.Contains(string.Format(Properties.Resources.LocationsConfigFileCorrupt, program.LocationsFile), message.Replace('\\', '/'));
                 Assert.Empty(program.LocationPaths);
                 Assert.False(File.Exists(program.LocationsFile));
                 Assert.True(TestSupport.Control<Control>(program.MainDlg, "labelControlEmptyFolders").Visible);

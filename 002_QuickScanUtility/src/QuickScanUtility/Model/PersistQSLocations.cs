@@ -134,7 +134,7 @@ namespace QuickScanUtility.Model
         /// </summary>
         private void RemoveCorruptConfigFile(string exceptionMsg)
         {
-            ExceptionMessageDisplay.LogAndShowNonFatalExceptionMessage(Resources.LocationsConfigFileCorrupt, exceptionMsg, _resourceAccessor);
+            ExceptionMessageDisplay.LogAndShowNonFatalExceptionMessage(String.Format(Resources.LocationsConfigFileCorrupt, GetIncludeLocsPath()), exceptionMsg, _resourceAccessor);
             File.Delete(GetIncludeLocsPath());
         }
     }
