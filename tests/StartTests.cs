@@ -22,6 +22,24 @@ namespace QuickScanUtility.Tests
         }
 
         [Fact]
+        public void InstalledCopyIsFoundBesideTheProgramFromAnyWorkingFolder()
+        {
+            string marker = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileServer.exe");
+            string workingFolder = Environment.CurrentDirectory;
+            File.WriteAllText(marker, "");
+            try
+            {
+                Environment.CurrentDirectory = Path.GetTempPath();
+                Assert.False((bool)TestSupport.Call(typeof(Program), "IsRunningAsStandalone"));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingFolder;
+                File.Delete(marker);
+            }
+        }
+
+        [Fact]
         public void HelpItemsOpenTheirPages()
         {
             // The test command puts the stand-in xdg-open first on PATH, as the start command does.

@@ -92,6 +92,7 @@ namespace DevExpress.XtraTreeList
     public class TreeList : ListView, ISupportInitialize
     {
         private readonly List<TreeListNode> _nodes = new List<TreeListNode>();
+        private ToolTipController _toolTip;
 
         public TreeList()
         {
@@ -114,6 +115,8 @@ namespace DevExpress.XtraTreeList
         public TreeListOptions OptionsView { get; } = new TreeListOptions();
 
         public TreeListMultiSelection Selection { get; }
+
+        public ToolTipController ToolTipController { get => _toolTip; set { _toolTip = value; value?.Attach(this); } }
 
         /// <summary>Adds a node (nodeData: object[] of column values) as last child of parentNode, or as a root.</summary>
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)

@@ -29,14 +29,13 @@ namespace FileServerFrontEnd
         }
 
         /// <summary>
-        /// Owner-draw handler for combo box items. It only paints the background when the state is
-        /// exactly Selected, so a selected item that also has other state flags is drawn without
-        /// the highlight.
+        /// Owner-draw handler for combo box items. It tests the Selected bit with a mask, so a
+        /// selected item that also has other state flags is drawn with the highlight.
         /// </summary>
         protected void ComboBoxEdit_OnDrawItem( object sender, ListBoxDrawItemEventArgs e )
         {
             int ix = 5; // text is being cropped using left side padding of 5px
-            if( e.State == System.Windows.Forms.DrawItemState.Selected )
+            if( ( e.State & System.Windows.Forms.DrawItemState.Selected ) != 0 )
             {
                 e.Cache.FillRectangle( e.Appearance.GetBackBrush( e.Cache ), e.Bounds );
             }
@@ -48,8 +47,8 @@ namespace FileServerFrontEnd
         }
 
         /// <summary>
-        /// Same drawing as the combo box handler, but it tests the Selected bit with a mask, so
-        /// items that carry other state flags as well still get the highlight.
+        /// Same drawing as the combo box handler, for list box items: it tests the Selected bit
+        /// with a mask too, so items that carry other state flags as well still get the highlight.
         /// </summary>
         protected void ListBox_OnDrawItem( object sender, ListBoxDrawItemEventArgs e )
         {

@@ -20,8 +20,11 @@ namespace FileServerFrontEnd
 
         private int GetWidth()
         {
-            Graphics g = Graphics.FromImage(new Bitmap(10, 10));
-            return ViewInfo.PaintAppearance.CalcTextSize(g, Text, 1000).ToSize().Width + 24;
+            using (Bitmap bitmap = new Bitmap(10, 10))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                return ViewInfo.PaintAppearance.CalcTextSize(g, Text, 1000).ToSize().Width + 24;
+            }
         }
     }
 }

@@ -15,8 +15,10 @@ namespace QuickScanUtility
             // message shows only the fixed prefix and suffix.
             exceptionDetails = errorText + "\n" + exceptionDetails;
             bool isFatal = true;
-            ErrorDlg errorDlg = new ErrorDlg(message, exceptionDetails, isFatal, resourceAccessor);
-            errorDlg.ShowDialog();
+            using (ErrorDlg errorDlg = new ErrorDlg(message, exceptionDetails, isFatal, resourceAccessor))
+            {
+                errorDlg.ShowDialog();
+            }
         }
 
         public static void LogAndShowNonFatalExceptionMessage(string errorText, string exceptionDetails, IResourceAccessor resourceAccessor)
@@ -25,8 +27,10 @@ namespace QuickScanUtility
             // the details are shown unchanged.
             string message = resourceAccessor.NonFatalErrorMessagePrefix + "\n\n" + errorText + "\n\n" + resourceAccessor.NonFatalErrorMessageSuffix;
             bool isFatal = false;
-            ErrorDlg errorDlg = new ErrorDlg(message, exceptionDetails, isFatal, resourceAccessor);
-            errorDlg.ShowDialog();
+            using (ErrorDlg errorDlg = new ErrorDlg(message, exceptionDetails, isFatal, resourceAccessor))
+            {
+                errorDlg.ShowDialog();
+            }
         }
     }
 }

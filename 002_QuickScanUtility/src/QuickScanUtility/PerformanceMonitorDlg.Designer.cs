@@ -52,9 +52,12 @@ namespace QuickScanUtility
         }
         private void PerformanceMonitorDlg_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // stop it being destroyed
-            Hide(); 
-            e.Cancel = true;
+            // stop it being destroyed when the user closes it; exit and shutdown close it
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                Hide(); 
+                e.Cancel = true;
+            }
         }
 
         private void PerformanceMonitorDlg_Load(object sender, EventArgs e)

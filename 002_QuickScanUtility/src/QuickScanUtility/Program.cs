@@ -152,10 +152,19 @@ namespace QuickScanUtility
                 // matching process name is the same
                 string currentProcessModuleName = filenameOnly(current);
                 // Processes sharing the name but running a different executable file are skipped.
-                // The current process is excluded by Id.
+                // The current process is excluded by Id, and so is a copy in another user's
+                // session, whose main module can't be read.
                 foreach (Process process in processes)
                 {
-                    var matchingProcessModuleName = filenameOnly(process);
+                    string matchingProcessModuleName;
+                    try
+                    {
+                        matchingProcessModuleName = filenameOnly(process);
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
+                        continue;
+                    }
 
                     // Ignore the current process and compare with the matching executable
                     if ((process.Id != current.Id) && (matchingProcessModuleName == currentProcessModuleName))
@@ -224,7 +233,7 @@ namespace QuickScanUtility
         private static bool IsRunningAsStandalone()
         {
             // QuickScanUtility and FileServer should be in same folder (installed). If not, just assume standalone
-            string fileServerMarker = Directory.GetCurrentDirectory() + "\\FileServer.exe";
+            string fileServerMarker = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileServer.exe");
             bool isRunningAsAStandalone = !File.Exists(fileServerMarker);
             return isRunningAsAStandalone;
         }

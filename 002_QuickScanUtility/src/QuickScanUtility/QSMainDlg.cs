@@ -1005,6 +1005,7 @@ namespace QuickScanUtility
             this.treeListFolders.NodeCellStyle += new DevExpress.XtraTreeList.GetCustomNodeCellStyleEventHandler(this.foldersTreeList_NodeCellStyle);
             this.treeListFolders.SelectionChanged += new System.EventHandler(this.treeListFolders_SelectionChanged);
             this.treeListFolders.DoubleClick += new System.EventHandler(this.treeListFolders_doubleclick);
+            this.treeListFolders.ToolTipController = this.toolTipController1;
             // 
             // foldersColumn
             // 

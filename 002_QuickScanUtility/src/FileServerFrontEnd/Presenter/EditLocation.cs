@@ -113,7 +113,7 @@ namespace FileServerFrontEnd.Presenter
                 {
                     // With exclude rules, the path may only stay the same or move up to an
                     // ancestor of the current location.
-                    if (BasicPathUtils.PathAIsChildOfOrSameAsPathB(_locBeingEdited.Path, selPath) == false)
+                    if (BasicPathUtils.PathAIsChildOfOrSameAsPathB(_locBeingEdited.Path, noDrives) == false)
                     {
                         tmpStr = _iResourcesAccessor.LocationHasExcludeRulesWarning;
                     }

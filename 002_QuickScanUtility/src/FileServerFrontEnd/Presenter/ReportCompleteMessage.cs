@@ -162,7 +162,8 @@ namespace FileServerFrontEnd.Presenter
                         ShowEvaluationReport();
                     }
                 }
-                else if(  ( false == _applicationState.MainFormIsInForeground() )
+                else if(  ( DetailedScanCompleteStatus.SCAN_COMPLETE == _scanFinaliser.DetailedScanCompleteFlag() )
+                            && ( false == _applicationState.MainFormIsInForeground() )
                             && ( false == _taskbarFlashNotificationSet ) )
                 {
                     // Once scan is complete - set taskbar notification flash:
